@@ -86,13 +86,13 @@ namespace TestJumble
                 }
             }
         }
-        private static void findWordGameWords(string sorteds)
+        private static void findWordGameWords(string sorted)
         {
             wordgamewords.Clear();
-            int n = twoToPower(sorteds.Length); // works out how many possible bit combinations there are
+            int n = twoToPower(sorted.Length); // works out how many possible bit combinations there are
             for (int x = 0; x < n; x++)
             {
-                string c = chooseChars(sorteds, x); // binary bit representation of i (the word)
+                string c = chooseChars(sorted, x); // binary bit representation of i (the word)
 
                 if (c.Length < 3) continue;
                 if (dic.ContainsKey(c))
@@ -113,15 +113,15 @@ namespace TestJumble
                 Console.Write(", " + wordgamewords[x + 1]);
             Console.WriteLine();
         }
-        private static string chooseChars(string sorteds, int i)
+        private static string chooseChars(string sorted, int i)
         {
             string s = "";
-            int n = sorteds.Length-1;
+            int n = sorted.Length-1;
             while (i > 0) // converts binary into string
             {
                 if ((i % 2) == 1) // if current binary digit is a 1
                 {
-                    s = sorteds[n] + s;
+                    s = sorted[n] + s;
                 }
                 n--;
                 i = i / 2;
