@@ -139,18 +139,18 @@ namespace TestJumble
         }
         private static string getWord()
         {
-            int s = 0;
+            int code = 0;
             char ch = ' ';
-            string s2 = "";
+            string word = "";
             while (true)
             {
-                s = sr.Read();
-                if (s == -1) return null;
-                ch = (char)s;
+                code = sr.Read();
+                if (code == -1) return null;
+                ch = (char)code;
                 if (Char.IsWhiteSpace(ch)) break;
-                s2 = s2 + ch;
+                word = word + ch;
             }
-            return s2;
+            return word;
         }
         private static string sort(string s) // bubble sort
         {
@@ -176,9 +176,9 @@ namespace TestJumble
                 }
             }
             string f = "";
-            foreach (char j2 in ch)
+            foreach (char c in ch)
             {
-                f += j2;
+                f += c;
             }
             return f;
         }
